@@ -1,0 +1,89 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public partial class CarCameraScript : MonoBehaviour
+{
+	public CarCameraScript() {
+		this.distance = 6.4f;
+		this.height = 1.4f;
+		this.rotationDamping = 3f;
+		this.heightDamping = 2f;
+		this.zoomRacio = 0.5f;
+		this.DefaultFOV = 60;
+		this.rotate = true;
+		this.flag = true;
+	}
+	
+	public virtual void Awake()
+	{
+		PlayerPrefs.SetFloat("zoom", 0);
+	}
+
+	public virtual void Start()
+	{
+		this._Environment.GetChild(PlayerPrefs.GetInt("Environment")).gameObject.SetActive(true);
+		this.trains[PlayerPrefs.GetInt("trainnumber")].gameObject.SetActive(true);
+		// Start resets side and startCounting, so stale values from a previous run are not reused.
+		PlayerPrefs.SetFloat("side", -360);
+		this.car = this.trains[PlayerPrefs.GetInt("trainnumber")].transform.GetChild(0).transform;
+		PlayerPrefs.SetInt("startCounting", 0);
+	}
+
+	public virtual void LateUpdate()
+	{
+		bool expected = true;
+		// The countdown sound plays at most once per camera instance: flag is cleared before
+		// playing, so later frames with startCounting still 1 skip it.
+		if ((this.flag == expected) && (PlayerPrefs.GetInt("startCounting") == 1))
+		{
+			this.flag = false;
+			this.GetComponent<AudioSource>().PlayOneShot(this.adiocountdown);
+		}
+
+		if (PlayerPrefs.GetInt("finish") == 0)
+		{
+			float targetAngle = (float)(rotationVector.y + side);
+			float targetHeight = (float)(car.position.y + height);
+			float y = (float)this.transform.eulerAngles.y;
+			float y2 = (float)this.transform.position.y;
+			y = (float)Mathf.LerpAngle(y, targetAngle, rotationDamping * Time.deltaTime);
+			y2 = (float)Mathf.Lerp(y2, targetHeight, heightDamping * Time.deltaTime);
+			Quaternion rotation;
+			rotation = Quaternion.Euler(0, y, 0);
+			// Place the camera distance units behind the car along the smoothed angle, then
+			// overwrite only its height with the damped value.
+			this.transform.position = car.position;
+			this.transform.position -= rotation * Vector3.forward * distance;
+			Vector3 position = this.transform.position;
+			position.y = y2;
+			this.transform.position = position;
+			this.transform.LookAt(car);
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		side = PlayerPrefs.GetFloat("side");
+		if ((car.InverseTransformDirection(car.GetComponent<Rigidbody>().velocity).z >= -0.5f) || !rotate)
+		{
+			// Clamp of Time.time to -30..-20 always yields -20 since time is non-negative, so the
+			// offset is fixed.
+			rotationVector.y = car.eulerAngles.y + Mathf.Clamp(Time.time, -30, -20) + side;
+		}
+		else
+		{
+			rotationVector.y = car.eulerAngles.y + 180;
+		}
+
+		float y;
+		y = car.GetComponent<Rigidbody>().velocity.magnitude;
+		// Example: at 20 units/s with zoomRacio 0.5 and zoom 0, the view widens from 60 to 70
+		// degrees.
+		this.GetComponent<Camera>().fieldOfView = DefaultFOV + (y * zoomRacio) + (PlayerPrefs.GetFloat("zoom"));
+	}
+
+	public virtual void Main()
+	{
+	}
+}
