@@ -4,6 +4,17 @@ using UnityEngine;
 [Serializable]
 public partial class CarCameraScript : MonoBehaviour
 {
+	public float distance, height, rotationDamping, heightDamping, zoomRacio;
+	public int DefaultFOV;
+	public bool rotate;
+	public Transform _Environment;
+	public Transform[] trains;
+	public AudioClip adiocountdown;
+	Transform car;
+	float side;
+	Vector3 rotationVector;
+	bool flag;
+
 	public CarCameraScript() {
 		this.distance = 6.4f;
 		this.height = 1.4f;
