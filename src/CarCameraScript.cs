@@ -54,12 +54,12 @@ public partial class CarCameraScript : MonoBehaviour
 
 		if (PlayerPrefs.GetInt("finish") == 0)
 		{
-			float targetAngle = (float)(rotationVector.y + side);
-			float targetHeight = (float)(car.position.y + height);
-			float y = (float)this.transform.eulerAngles.y;
-			float y2 = (float)this.transform.position.y;
-			y = (float)Mathf.LerpAngle(y, targetAngle, rotationDamping * Time.deltaTime);
-			y2 = (float)Mathf.Lerp(y2, targetHeight, heightDamping * Time.deltaTime);
+			float targetAngle = rotationVector.y + side;
+			float targetHeight = car.position.y + height;
+			float y = this.transform.eulerAngles.y;
+			float y2 = this.transform.position.y;
+			y = Mathf.LerpAngle(y, targetAngle, rotationDamping * Time.deltaTime);
+			y2 = Mathf.Lerp(y2, targetHeight, heightDamping * Time.deltaTime);
 			Quaternion rotation;
 			rotation = Quaternion.Euler(0, y, 0);
 			// Place the camera distance units behind the car along the smoothed angle, then
