@@ -43,10 +43,9 @@ public partial class CarCameraScript : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		bool expected = true;
 		// The countdown sound plays at most once per camera instance: flag is cleared before
 		// playing, so later frames with startCounting still 1 skip it.
-		if ((this.flag == expected) && (PlayerPrefs.GetInt("startCounting") == 1))
+		if (this.flag && (PlayerPrefs.GetInt("startCounting") == 1))
 		{
 			this.flag = false;
 			this.GetComponent<AudioSource>().PlayOneShot(this.adiocountdown);
