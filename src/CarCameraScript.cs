@@ -13,7 +13,7 @@ public partial class CarCameraScript : MonoBehaviour
 	Transform car;
 	float side;
 	Vector3 rotationVector;
-	bool flag;
+	bool countdownPending;
 
 	public CarCameraScript() {
 		this.distance = 6.4f;
@@ -23,7 +23,7 @@ public partial class CarCameraScript : MonoBehaviour
 		this.zoomRacio = 0.5f;
 		this.DefaultFOV = 60;
 		this.rotate = true;
-		this.flag = true;
+		this.countdownPending = true;
 	}
 	
 	public virtual void Awake()
@@ -43,11 +43,11 @@ public partial class CarCameraScript : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		// The countdown sound plays at most once per camera instance: flag is cleared before
+		// The countdown sound plays at most once per camera instance: countdownPending is cleared before
 		// playing, so later frames with startCounting still 1 skip it.
-		if (this.flag && (PlayerPrefs.GetInt("startCounting") == 1))
+		if (this.countdownPending && (PlayerPrefs.GetInt("startCounting") == 1))
 		{
-			this.flag = false;
+			this.countdownPending = false;
 			this.GetComponent<AudioSource>().PlayOneShot(this.adiocountdown);
 		}
 
