@@ -4,10 +4,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine;
 
-public struct Vector3
+public record struct Vector3(float x, float y, float z)
 {
-	public float x, y, z;
-	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 	public static Vector3 forward => new Vector3(0, 0, 1);
 	public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
 	public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
