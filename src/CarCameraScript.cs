@@ -55,18 +55,18 @@ public partial class CarCameraScript : MonoBehaviour
 		{
 			float targetAngle = rotationVector.y + side;
 			float targetHeight = car.position.y + height;
-			float y = this.transform.eulerAngles.y;
-			float y2 = this.transform.position.y;
-			y = Mathf.LerpAngle(y, targetAngle, rotationDamping * Time.deltaTime);
-			y2 = Mathf.Lerp(y2, targetHeight, heightDamping * Time.deltaTime);
+			float currentAngle = this.transform.eulerAngles.y;
+			float currentHeight = this.transform.position.y;
+			currentAngle = Mathf.LerpAngle(currentAngle, targetAngle, rotationDamping * Time.deltaTime);
+			currentHeight = Mathf.Lerp(currentHeight, targetHeight, heightDamping * Time.deltaTime);
 			Quaternion rotation;
-			rotation = Quaternion.Euler(0, y, 0);
+			rotation = Quaternion.Euler(0, currentAngle, 0);
 			// Place the camera distance units behind the car along the smoothed angle, then
 			// overwrite only its height with the damped value.
 			this.transform.position = car.position;
 			this.transform.position -= rotation * Vector3.forward * distance;
 			Vector3 position = this.transform.position;
-			position.y = y2;
+			position.y = currentHeight;
 			this.transform.position = position;
 			this.transform.LookAt(car);
 		}
@@ -86,11 +86,11 @@ public partial class CarCameraScript : MonoBehaviour
 			rotationVector.y = car.eulerAngles.y + 180;
 		}
 
-		float y;
-		y = car.GetComponent<Rigidbody>().velocity.magnitude;
+		float speed;
+		speed = car.GetComponent<Rigidbody>().velocity.magnitude;
 		// Example: at 20 units/s with zoomRacio 0.5 and zoom 0, the view widens from 60 to 70
 		// degrees.
-		this.GetComponent<Camera>().fieldOfView = DefaultFOV + (y * zoomRacio) + (PlayerPrefs.GetFloat("zoom"));
+		this.GetComponent<Camera>().fieldOfView = DefaultFOV + (speed * zoomRacio) + (PlayerPrefs.GetFloat("zoom"));
 	}
 
 	public virtual void Main()
